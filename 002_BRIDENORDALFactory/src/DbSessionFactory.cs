@@ -6,8 +6,8 @@ namespace BRIDENOR.DALFactory
     /// <summary>
     /// Hands out a data-access object for every table and view. Each getter builds a new object on
     /// every read, so two reads of the same property never give the same instance; any state a
-    /// caller keeps on one is lost on the next read. The objects hold no shared context here, so
-    /// what they write is only persisted when SaveChanges on this session is called.
+    /// caller keeps on one is lost on the next read. The objects share the context of the current
+    /// call and save what they write at once; SaveChanges persists what else is pending there.
     /// </summary>
     public class DbSession: IDbSession
     {

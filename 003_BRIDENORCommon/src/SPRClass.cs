@@ -8,7 +8,6 @@ using BRIDENOR.DALFactory;
 using BRIDENOR.IDAL;
 using System.Data.SqlClient;
 using System.Linq.Expressions;
-using System.Web.Mvc;
 
 namespace BRIDENOR.Common
 {

@@ -4,6 +4,7 @@ using System.Linq;
 using System.Text;
 using System.Data;
 using System.Transactions;
+using MyLib;
 
 namespace BRIDENOR.Common
 {
