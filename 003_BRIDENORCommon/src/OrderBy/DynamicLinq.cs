@@ -24,10 +24,14 @@ namespace BRIDENOR.Common.OrderBy
         }
 
         /// <summary>
-        /// "like"（不分大小写）在字符串属性上为包含，其余条件为相等，值转换为属性的类型
+        /// "like"（不分大小写）在字符串属性上为包含，其余条件为相等，值转换为属性的类型；未指定属性的条件恒为真
         /// </summary>
         public static Expression GenerateBody<T>(ParameterExpression param, EFFilter filter)
         {
+            if (string.IsNullOrEmpty(filter.Key))
+            {
+                return Expression.Constant(true);
+            }
             PropertyInfo property = typeof(T).GetProperty(filter.Key);
             Expression left = Expression.Property(param, property);
             if (property.PropertyType == typeof(string) && string.Equals(filter.Contract, "like", StringComparison.OrdinalIgnoreCase))
