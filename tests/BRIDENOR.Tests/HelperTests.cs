@@ -29,7 +29,7 @@ namespace BRIDENOR.Tests
             Assert.Contains("ERROR Demo - " + text, ReadShared(path));
         }
 
-        private static string ReadShared(string path)
+        public static string ReadShared(string path)
         {
             using (var reader = new StreamReader(new FileStream(path, FileMode.Open, FileAccess.Read, FileShare.ReadWrite)))
                 return reader.ReadToEnd();
