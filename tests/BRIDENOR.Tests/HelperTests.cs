@@ -17,22 +17,48 @@ namespace BRIDENOR.Tests
 {
     public class HelperTests
     {
+        private static readonly string LogFile = Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "logs", "bridenor.log");
+
+        /// <summary>
+        /// Configures log4net from App.config, as the application does at start, and gives the
+        /// log's length so far.
+        /// </summary>
+        public static int LogLength()
+        {
+            log4net.Config.XmlConfigurator.Configure();
+            return LogSince(0).Length;
+        }
+
+        /// <summary>
+        /// What the log gained since start, once that holds text: LogHelper writes from a queue.
+        /// </summary>
+        public static string LogSince(int start, string text = "")
+        {
+            for (int i = 0; i < 200; i++)
+            {
+                if (File.Exists(LogFile))
+                {
+                    using (var reader = new StreamReader(new FileStream(LogFile, FileMode.Open, FileAccess.Read, FileShare.ReadWrite)))
+                    {
+                        string log = reader.ReadToEnd().Substring(start);
+                        if (log.Contains(text))
+                            return log;
+                    }
+                }
+                if (text == "")
+                    return "";
+                Thread.Sleep(50);
+            }
+            return "";
+        }
+
         [Fact]
         public void WriteLogReachesTheLogFileAtError()
         {
-            log4net.Config.XmlConfigurator.Configure();
+            int start = LogLength();
             string text = "log line " + Guid.NewGuid();
             LogHelper.WriteLog(text);
-            string path = Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "logs", "bridenor.log");
-            for (int i = 0; i < 100 && !(File.Exists(path) && ReadShared(path).Contains(text)); i++)
-                Thread.Sleep(50);
-            Assert.Contains("ERROR Demo - " + text, ReadShared(path));
-        }
-
-        public static string ReadShared(string path)
-        {
-            using (var reader = new StreamReader(new FileStream(path, FileMode.Open, FileAccess.Read, FileShare.ReadWrite)))
-                return reader.ReadToEnd();
+            Assert.Contains("ERROR Demo - " + text, LogSince(start, text));
         }
 
         public class Item

@@ -63,7 +63,7 @@ namespace BRIDENOR.Tests
         [Fact]
         public void SendMailReachesTheServerAndReportsAFailure()
         {
-            log4net.Config.XmlConfigurator.Configure();
+            int start = HelperTests.LogLength();
             var output = new StringBuilder();
             var server = Process.Start(new ProcessStartInfo("/usr/bin/python3", "-u -m aiosmtpd -n -l localhost:8025") { UseShellExecute = false, RedirectStandardOutput = true });
             server.OutputDataReceived += (s, e) => { lock (output) output.AppendLine(e.Data); };
@@ -89,10 +89,7 @@ namespace BRIDENOR.Tests
             Assert.Contains("text/html", text);
             Assert.Contains("report.txt", text);
             Assert.False(new MailHelper().SendMail("a@example.com", "Order 4711", "body"));
-            string log = Path.Combine(Dir, "logs", "bridenor.log");
-            for (int i = 0; i < 100 && !(File.Exists(log) && HelperTests.ReadShared(log).Contains("邮件发送：")); i++)
-                Thread.Sleep(50);
-            Assert.Contains("邮件发送：", HelperTests.ReadShared(log));
+            Assert.Contains("邮件发送：", HelperTests.LogSince(start, "邮件发送："));
         }
 
         private static bool Listening()
