@@ -109,10 +109,10 @@ namespace MyLib
         /// <summary>
         /// One T per row, its properties filled from the columns of the same name.
         /// </summary>
-        public List<T> ExecuteList<T>(string sql, params object[] parameters)
+        public List<T> ExecuteList<T>(string sql)
         {
             List<T> list = new List<T>();
-            foreach (DataRow row in ExecuteDataTable(sql, parameters).Rows)
+            foreach (DataRow row in ExecuteDataTable(sql).Rows)
             {
                 T item = Activator.CreateInstance<T>();
                 foreach (PropertyInfo property in typeof(T).GetProperties())
