@@ -20,12 +20,15 @@ namespace BRIDENOR.Tests
         private static readonly string LogFile = Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "logs", "bridenor.log");
 
         /// <summary>
-        /// Configures log4net from App.config, as the application does at start, and gives the
-        /// log's length so far.
+        /// Configures log4net from App.config once, as the application does at start.
         /// </summary>
-        public static int LogLength()
+        static HelperTests()
         {
             log4net.Config.XmlConfigurator.Configure();
+        }
+
+        public static int LogLength()
+        {
             return LogSince(0).Length;
         }
 
