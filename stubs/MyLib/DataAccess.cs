@@ -59,21 +59,21 @@ namespace MyLib
 
         public int ExecuteNonQuery(string sql, params object[] parameters)
         {
-            using (DbCommand command = CreateCommand(sql, CommandType.Text, parameters))
-            using (command.Connection)
-            {
-                command.Connection.Open();
-                return command.ExecuteNonQuery();
-            }
+            return Execute(sql, parameters, command => command.ExecuteNonQuery());
         }
 
         public object ExecuteScalar(string sql, params object[] parameters)
+        {
+            return Execute(sql, parameters, command => command.ExecuteScalar());
+        }
+
+        private T Execute<T>(string sql, object[] parameters, Func<DbCommand, T> run)
         {
             using (DbCommand command = CreateCommand(sql, CommandType.Text, parameters))
             using (command.Connection)
             {
                 command.Connection.Open();
-                return command.ExecuteScalar();
+                return run(command);
             }
         }
 
