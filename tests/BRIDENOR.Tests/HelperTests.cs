@@ -153,7 +153,7 @@ namespace BRIDENOR.Tests
             Assert.Equal("jdoe", name);
             string[] parts = Encoding.Default.GetString(Convert.FromBase64String(token)).Split('|');
             Func<string[], string> encode = p => Convert.ToBase64String(Encoding.Default.GetBytes(string.Join("|", p)));
-            Assert.False(sso.ValidateCurrentSysLogin(encode(new[] { parts[0], parts[1], parts[2], "0" + parts[3].Substring(1) }), out name));
+            Assert.False(sso.ValidateCurrentSysLogin(encode(new[] { parts[0], parts[1], parts[2], (parts[3][0] == '0' ? "1" : "0") + parts[3].Substring(1) }), out name));
             Assert.False(sso.ValidateCurrentSysLogin(encode(new[] { parts[0], (long.Parse(parts[1]) - 3).ToString(), parts[2], parts[3] }), out name));
             Assert.False(sso.ValidateCurrentSysLogin(encode(new[] { parts[0], parts[1], parts[2] }), out name));
         }
