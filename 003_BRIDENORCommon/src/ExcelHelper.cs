@@ -20,7 +20,7 @@ namespace BRIDENOR.Common
     /// </summary>  
     public class ExcelHelper
     {
-        static XSSFWorkbook hssfworkbook;
+        XSSFWorkbook hssfworkbook;
         /// <summary>  
         /// 读取excel 默认第一行为标头  
         /// </summary>  
@@ -71,6 +71,10 @@ namespace BRIDENOR.Common
                     }
                     else
                     {
+                        for (int i = 0; i < cellCount; ++i)
+                        {
+                            data.Columns.Add(new DataColumn());
+                        }
                         startRow = sheet.FirstRowNum;
                     }
 
@@ -124,7 +128,7 @@ namespace BRIDENOR.Common
             catch (Exception e)
             {
                 Console.WriteLine("Exception: " + e.Message);
-                return null;
+                throw;
             }
         }
 
@@ -178,6 +182,10 @@ namespace BRIDENOR.Common
                     }
                     else
                     {
+                        for (int i = 0; i < cellCount; ++i)
+                        {
+                            data.Columns.Add(new DataColumn());
+                        }
                         startRow = sheet.FirstRowNum;
                     }
 
@@ -255,7 +263,7 @@ namespace BRIDENOR.Common
             catch (Exception e)
             {
                 Console.WriteLine("Exception: " + e.Message);
-                return null;
+                throw;
             }
         }
 
@@ -326,7 +334,7 @@ namespace BRIDENOR.Common
                 string tempFileExt = ".xlsx";
                 //生成新的文件名  
                 fileName = nowFileExt + DateTime.Now.ToString("yyyyMMddhhmmss") + fileFullName;
-                if (!tempFileExt.Contains(fileFullName))
+                if (tempFileExt != fileFullName)
                 {
                     errorMsg = "文件类型不对，只能导入xlsx格式的文件";
                     return null;
@@ -345,9 +353,9 @@ namespace BRIDENOR.Common
                 //上传文件  
                 file.SaveAs(filePath);
                 DataTable dt = ExcelToDataTable(filePath, true);
-                if (Directory.Exists(filePath))
+                if (File.Exists(filePath))
                 {
-                    Directory.Delete(filePath);
+                    File.Delete(filePath);
                 }
                 return dt;
             }
@@ -380,7 +388,7 @@ namespace BRIDENOR.Common
                 string tempFileExt = ".xlsx";
                 //生成新的文件名  
                 fileName = nowFileExt + DateTime.Now.ToString("yyyyMMddhhmmss") + fileFullName;
-                if (!tempFileExt.Contains(fileFullName))
+                if (tempFileExt != fileFullName)
                 {
                     errorMsg = "文件类型不对，只能导入xlsx格式的文件";
                     return null;
@@ -399,9 +407,9 @@ namespace BRIDENOR.Common
                 //上传文件  
                 file.SaveAs(filePath);
                 DataTable dt = ExcelToDataTableShipto(filePath, true);
-                if (Directory.Exists(filePath))
+                if (File.Exists(filePath))
                 {
-                    Directory.Delete(filePath);
+                    File.Delete(filePath);
                 }
                 return dt;
             }
@@ -462,8 +470,8 @@ namespace BRIDENOR.Common
                             case "System.Int32":
                             case "System.Int64":
                             case "System.Byte":
-                                int intV = 0;
-                                int.TryParse(strStrTemp, out intV);
+                                long intV = 0;
+                                long.TryParse(strStrTemp, out intV);
                                 dataRow.CreateCell(column.Ordinal).SetCellValue(intV);
                                 break;
                             case "System.Decimal"://浮点型
@@ -538,8 +546,8 @@ namespace BRIDENOR.Common
                         case "System.Int32":
                         case "System.Int64":
                         case "System.Byte":
-                            int intV = 0;
-                            int.TryParse(strStrTemp, out intV);
+                            long intV = 0;
+                            long.TryParse(strStrTemp, out intV);
                             dataRow.CreateCell(column.Ordinal).SetCellValue(intV);
                             break;
                         case "System.Decimal"://浮点型
@@ -685,8 +693,8 @@ namespace BRIDENOR.Common
                         case "System.Int32":
                         case "System.Int64":
                         case "System.Byte":
-                            int intV = 0;
-                            int.TryParse(strStrTemp, out intV);
+                            long intV = 0;
+                            long.TryParse(strStrTemp, out intV);
                             NewCell.SetCellValue(intV);
                             break;
                         case "System.Decimal"://浮点型
@@ -827,8 +835,8 @@ namespace BRIDENOR.Common
                         case "System.Int32":
                         case "System.Int64":
                         case "System.Byte":
-                            int intV = 0;
-                            int.TryParse(strStrTemp, out intV);
+                            long intV = 0;
+                            long.TryParse(strStrTemp, out intV);
                             NewCell.SetCellValue(intV);
                             break;
                         case "System.Decimal"://浮点型
@@ -927,8 +935,8 @@ namespace BRIDENOR.Common
                         case "System.Int32":
                         case "System.Int64":
                         case "System.Byte":
-                            int intV = 0;
-                            int.TryParse(strStrTemp, out intV);
+                            long intV = 0;
+                            long.TryParse(strStrTemp, out intV);
                             NewCell.SetCellValue(intV);
                             break;
                         case "System.Decimal"://浮点型
@@ -989,9 +997,11 @@ namespace BRIDENOR.Common
                 rowIndex++;
             }
 
-            FileStream fs = new FileStream(filepath, FileMode.OpenOrCreate);
-            //写入
-            book.Write(fs);
+            using (FileStream fs = new FileStream(filepath, FileMode.Create))
+            {
+                //写入
+                book.Write(fs);
+            }
         }
 
         public string ExportExportByTemplate(string excelOutputPath, string filename, DataTable dtHead, DataTable dtBody)
@@ -1136,7 +1146,7 @@ namespace BRIDENOR.Common
                 cs.Alignment = HorizontalAlignment.Center;
 
                 IFont f2 = hssfworkbook.CreateFont();
-                f2.Boldweight = short.MaxValue;
+                f2.Boldweight = (short)FontBoldWeight.Bold;
                 cs.SetFont(f2);
 
                 sheet.AddMergedRegion(new CellRangeAddress(dataRowLast + 1, dataRowLast + 1, 0, 1));

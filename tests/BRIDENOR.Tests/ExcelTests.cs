@@ -2,6 +2,7 @@ using System;
 using System.Data;
 using System.IO;
 using System.Linq;
+using System.Threading.Tasks;
 using BRIDENOR.Common;
 using NPOI.HSSF.UserModel;
 using NPOI.SS.UserModel;
@@ -80,11 +81,20 @@ namespace BRIDENOR.Tests
         }
 
         [Fact]
-        public void ExcelToDataTableGivesNullForAFileItCannotRead()
+        public void ExcelToDataTableThrowsForAFileItCannotRead()
         {
             File.WriteAllText(Dir + "broken.xlsx", "not a workbook");
-            Assert.Null(excel.ExcelToDataTable(Dir + "broken.xlsx", true));
-            Assert.Null(excel.ExcelToDataTableShipto(Dir + "broken.xlsx", true));
+            Assert.ThrowsAny<Exception>(() => excel.ExcelToDataTable(Dir + "broken.xlsx", true));
+            Assert.ThrowsAny<Exception>(() => excel.ExcelToDataTableShipto(Dir + "broken.xlsx", true));
+            Assert.IsNotType<NullReferenceException>(Assert.ThrowsAny<Exception>(() => excel.ExcelToJson(Dir + "broken.xlsx", 2, "A,B")));
+        }
+
+        [Fact]
+        public void WithoutAHeaderRowEveryRowIsData()
+        {
+            string path = Save(Book(true, new[] { "h1", "h2" }, new[] { "123456", "x" }), Dir + "noheader.xlsx");
+            Assert.Equal(new object[] { "h1", "h2", "123456", "x" }, excel.ExcelToDataTable(path, false).AsEnumerable().SelectMany(r => r.ItemArray));
+            Assert.Equal(new object[] { "h1", "0000123456" }, excel.ExcelToDataTableShipto(path, false).AsEnumerable().Select(r => r[0]));
         }
 
         [Fact]
@@ -137,7 +147,10 @@ namespace BRIDENOR.Tests
             table.Rows[0]["C1"] = DBNull.Value;
             book = Open(excel.ExportExport("table.xlsx", table));
             Assert.Equal(0, book.GetSheetAt(0).GetRow(1).GetCell(1).NumericCellValue);
+            excel.ExportToFile(Dir + "plain.xlsx", Typed(40));
             excel.ExportToFile(Dir + "plain.xlsx", Typed(1));
+            // Read through the zip's central directory, at the end of the file, as Excel reads it.
+            Assert.Equal(1, new XSSFWorkbook(Dir + "plain.xlsx").GetSheetAt(0).LastRowNum);
             IRow plain = Open(Dir + "plain.xlsx").GetSheetAt(0).GetRow(1);
             Assert.Equal("1", plain.GetCell(1).StringCellValue);
             Assert.Equal("C0", Open(Dir + "plain.xlsx").GetSheetAt(0).GetRow(0).GetCell(0).StringCellValue);
@@ -172,6 +185,20 @@ namespace BRIDENOR.Tests
             Assert.Equal(CellType.Blank, sheet.GetRow(6).GetCell(8).CellType);
             Assert.Equal("SUM(J5:J6)", sheet.GetRow(6).GetCell(9).CellFormula);
             Assert.Equal("SUM(L5:L6)", sheet.GetRow(6).GetCell(11).CellFormula);
+        }
+
+        [Fact]
+        public void TemplateExportsAtTheSameTimeKeepTheirOwnData()
+        {
+            Task.WaitAll(Enumerable.Range(0, 2).Select(t => Task.Run(() =>
+            {
+                var helper = new ExcelHelper();
+                for (int i = 0; i < 20; i++)
+                    helper.ExportTemplate("parallel" + t + "_" + i + ".xlsx", Strings(1, "t" + t + "_" + i), "Offer", "Offer_PM.xlsx");
+            })).ToArray());
+            for (int t = 0; t < 2; t++)
+                for (int i = 0; i < 20; i++)
+                    Assert.Equal("t" + t + "_" + i, Open(AppDomain.CurrentDomain.BaseDirectory + "uploads/excel/parallel" + t + "_" + i + ".xlsx").GetSheet("Offer").GetRow(1).GetCell(0).StringCellValue);
         }
 
         [Fact]

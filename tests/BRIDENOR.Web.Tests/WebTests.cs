@@ -98,13 +98,14 @@ namespace BRIDENOR.Web.Tests
         }
 
         [Fact]
-        public void UploadedWorkbookIsSavedAndRead()
+        public void UploadedWorkbookIsSavedReadAndDeleted()
         {
             string error = "";
-            DataTable table = new ExcelHelper().GetExcelData(Upload("orders.xlsx", Workbook(new[] { "MLFB", "Qty" }, new[] { "6ES7", "2" })), 2, ref error);
+            string upload = "orders" + Guid.NewGuid().ToString("N");
+            DataTable table = new ExcelHelper().GetExcelData(Upload(upload + ".xlsx", Workbook(new[] { "MLFB", "Qty" }, new[] { "6ES7", "2" })), 2, ref error);
             Assert.Equal("", error);
             Assert.Equal("6ES7", table.Rows[0]["MLFB"]);
-            Assert.Contains(Directory.GetFiles(AppDomain.CurrentDomain.BaseDirectory + "uploads/excel"), f => Path.GetFileName(f).StartsWith("orders"));
+            Assert.DoesNotContain(Directory.GetFiles(AppDomain.CurrentDomain.BaseDirectory + "uploads/excel"), f => Path.GetFileName(f).StartsWith(upload));
             table = new ExcelHelper().GetExcelDataShiptoUpload(Upload("shipto.xlsx", Workbook(new[] { "Ship-to" }, new[] { "1234567" })), 1, ref error);
             Assert.Equal("0001234567", table.Rows[0][0]);
         }
