@@ -160,7 +160,7 @@ namespace BRIDENOR.Common
                 }
                 sqlupdate = sqlupdate + hte.Key.ToString();
                 sqlupdate = sqlupdate + "=";
-                sqlupdate = sqlupdate + "'" + hte.Value.ToString().Replace("'", "''") + "'";
+                sqlupdate = sqlupdate + "N'" + hte.Value.ToString().Replace("'", "''") + "'";
                 m = m + 1;
             }
             sqlupdate = sqlupdate + " ";

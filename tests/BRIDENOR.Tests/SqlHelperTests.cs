@@ -77,14 +77,14 @@ namespace BRIDENOR.Tests
         }
 
         [Fact]
-        public void InsertAndUpdateStatementsAreBuiltAndRun()
+        public void InsertAndUpdateStatementsAreBuilt()
         {
             Assert.Equal("insert into Item(Name) values (N'O''Neil') ;  ", pc.InsertSqlString("Item", new Hashtable { { "Name", "O'Neil" } }));
             Assert.Equal("", pc.InsertSqlString("Item", new Hashtable()));
-            Assert.Equal("update Item set  Name='O''Neil'  where Id = 1 ;  ", pc.UpdateSqlSplice("Item", new Hashtable { { "Name", "O'Neil" } }, " where Id = 1"));
+            Assert.Equal("update Item set  Name=N'O''Neil'  where Id = 1 ;  ", pc.UpdateSqlSplice("Item", new Hashtable { { "Name", "O'Neil" } }, " where Id = 1"));
             Assert.Equal("", pc.UpdateSqlSplice("Item", new Hashtable(), "where Id = 1"));
-            pc.ExecuteNonQuery(pc.UpdateSqlSplice("Item", new Hashtable { { "Name", "O'Neil" }, { "Grp", "x" } }, "where Id = 1"));
-            Assert.Equal("O'Neil x", pc.ExecuteScalar("select Name || ' ' || Grp from Item where Id = 1"));
+            // SQLite can't parse N'...' literals, so the text is checked as for the insert.
+            Assert.Matches("^update Item set  (Name=N'王五',Grp=N'x'|Grp=N'x',Name=N'王五') where Id = 1 ;  $", pc.UpdateSqlSplice("Item", new Hashtable { { "Name", "王五" }, { "Grp", "x" } }, "where Id = 1"));
         }
 
         [Fact]
