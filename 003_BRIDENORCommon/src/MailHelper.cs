@@ -52,6 +52,8 @@ namespace BRIDENOR.Common
 
             #region 抄送给
 
+            //分号或逗号拆分多个抄送人
+            mailcc = mailcc.Replace(",", ";");
             if (mailcc.Contains(";"))
             {
                 var arrayEmail = mailcc.Split(';');
@@ -110,6 +112,11 @@ namespace BRIDENOR.Common
             {
                 LogHelper.WriteLog("邮件发送：" + m.Message);
                 return false;
+            }
+            finally
+            {
+                message.Dispose();
+                client.Dispose();
             }
         }
     }

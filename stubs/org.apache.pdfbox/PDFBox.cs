@@ -21,6 +21,11 @@ namespace org.apache.pdfbox.pdmodel
         {
             return Document.NumberOfPages;
         }
+
+        public void close()
+        {
+            Document.Dispose();
+        }
     }
 }
 

@@ -47,17 +47,17 @@ namespace BRIDENOR.Tests
             List<string> result = OcrHelper.RecognizeOcr(Pdf("report.pdf", Report));
             var expected = new List<string> { "ID:12345678", "Order 4711 ", "Name of project Water Plant Phase II" };
             foreach (string partner in new[] { "Order Recipient (Seller): ACME GmbH", "Customer (Buyer): Foo Co", "Recipient of Goods: Bar Ltd", "Ultimate End-User: Baz Inc", "sender / supplier: X" })
-                expected.AddRange(new[] { partner, partner.Substring(partner.IndexOf(": ") + 2), partner });
+                expected.AddRange(new[] { partner.Substring(partner.IndexOf(": ") + 2), partner });
             expected.Add("Order, Released");
             Assert.Equal(expected, result);
         }
 
         [Fact]
-        public void CheckReportWithoutAMarkerOrNoPdfGivesNothing()
+        public void CheckReportWithoutAMarkerOrNoPdfThrows()
         {
-            Assert.Empty(OcrHelper.Recognize(Pdf("nomarker.pdf", Array.FindAll(Report, l => !l.StartsWith("In case of")))));
+            Assert.ThrowsAny<ArgumentException>(() => OcrHelper.Recognize(Pdf("nomarker.pdf", Array.FindAll(Report, l => !l.StartsWith("In case of")))));
             File.WriteAllText(Dir + "nopdf.pdf", "plain text");
-            Assert.Empty(OcrHelper.Recognize(Dir + "nopdf.pdf"));
+            Assert.ThrowsAny<Exception>(() => OcrHelper.Recognize(Dir + "nopdf.pdf"));
         }
 
         [Fact]
@@ -74,7 +74,7 @@ namespace BRIDENOR.Tests
                 for (int i = 0; i < 100 && !Listening(); i++)
                     Thread.Sleep(100);
                 var attachment = new Attachment(new MemoryStream(Encoding.UTF8.GetBytes("file body")), "report.txt");
-                Assert.True(new MailHelper().SendMail("a@example.com;b@example.com,", "Order 4711", "<b>Released</b>", "cc@example.com", new List<Attachment> { attachment }));
+                Assert.True(new MailHelper().SendMail("a@example.com;b@example.com,", "Order 4711", "<b>Released</b>", "cc@example.com,dd@example.com", new List<Attachment> { attachment }));
                 for (int i = 0; i < 100 && !output.ToString().Contains("END MESSAGE"); i++)
                     Thread.Sleep(100);
                 lock (output) text = output.ToString();
@@ -85,7 +85,7 @@ namespace BRIDENOR.Tests
                 server.WaitForExit();
             }
             Assert.Contains("To: a@example.com, b@example.com", text);
-            Assert.Contains("Cc: cc@example.com", text);
+            Assert.Contains("Cc: cc@example.com, dd@example.com", text);
             Assert.Contains("text/html", text);
             Assert.Contains("report.txt", text);
             Assert.False(new MailHelper().SendMail("a@example.com", "Order 4711", "body"));

@@ -29,11 +29,12 @@ namespace BRIDENOR.Common.Orc
 
         public static List<string> Recognize(string source)
         {
+            PDDocument document = null;
             try
             {
                 //读取PDF文件信息，并存入集合返回。
                 List<string> result = new List<string>();
-                PDDocument document = PDDocument.load(source);
+                document = PDDocument.load(source);
                 PDFTextStripper StripperChar = new PDFTextStripper();
                 StripperChar.setSortByPosition(true);
                 int numberOfPages = document.getNumberOfPages();
@@ -68,8 +69,8 @@ namespace BRIDENOR.Common.Orc
                     text.Append(temstr + "\n");
                 }
 
-                // Every marker must be present. IndexOf returns -1 otherwise, Substring throws,
-                // and the outer catch returns an empty list.
+                // Every marker must be present. IndexOf returns -1 otherwise, and Substring throws
+                // to the caller.
                 if (isGerman)
                 {
                     //获取ID
@@ -212,12 +213,11 @@ namespace BRIDENOR.Common.Orc
                                 {
                                     continue;
                                 }
-                                // The match is greedy: group 0 is the matched line, and group 1 is
-                                // the text after the last ": ".
+                                // The match is greedy: group 1 is the text after the last ": ".
+                                // The whole line follows it below.
                                 GroupCollection matches1 = Regex.Match(line, @".*: (.*)").Groups;
                                 if (matches1.Count > 0)
                                 {
-                                    result.Add(matches1[0].ToString());
                                     result.Add(matches1[1].ToString());
                                 }
                             }
@@ -232,7 +232,7 @@ namespace BRIDENOR.Common.Orc
                                 // Example: "Order AWV SPR-7 Released 3" ends in a number with
                                 // "SPR-7" third from last, which gives "Order, Released".
                                 // Otherwise the first and last tokens are used. A numeric last
-                                // token with fewer than three tokens throws, giving an empty list.
+                                // token with fewer than three tokens throws.
                                 if (int.TryParse(splicestr[splicestr.Length - 1].ToString(), out test)
                                     && splicestr[splicestr.Length - 3].ToString().StartsWith("SPR"))
                                 {
@@ -253,11 +253,14 @@ namespace BRIDENOR.Common.Orc
                 // Drops the empty entries left by failed regex groups.
                 return result.Where(item => !string.IsNullOrEmpty(item)).ToList(); ;
             }
-            catch (Exception)
+            finally
             {
-                // Any failure, including a missing marker or an unreadable file, returns an empty
-                // list, so callers can't tell a failure from an empty report.
-                return new List<string>();
+                // Any failure, including a missing marker or an unreadable file, reaches the
+                // caller; the document is closed either way.
+                if (document != null)
+                {
+                    document.close();
+                }
             }
         }
     }
