@@ -133,6 +133,7 @@ namespace BRIDENOR.Tests
         {
             var model = new Proc_DG_Project_Registry { FORMID = First, Project_Name_EN = "Plant", Project_Source = 0, IS_Self = null };
             Assert.Equal(new[] { "Water Plant" }, Names(Projects().Where(model)));
+            Assert.Equal(new[] { "Water Plant" }, Names(Projects().Where(new Proc_DG_Project_Registry { Project_Name_EN = "Plant" })));
         }
 
         [Fact]
