@@ -14,7 +14,7 @@ namespace BRIDENOR.Common
         {
             try
             {
-                System.IO.StreamWriter objLogWriter = new System.IO.StreamWriter(excelOutputPath + filename, false, Encoding.Default);
+                using System.IO.StreamWriter objLogWriter = new System.IO.StreamWriter(excelOutputPath + filename, false, Encoding.Default);
                 
                 foreach (DataRow m in dtHead.Rows)
                 {
