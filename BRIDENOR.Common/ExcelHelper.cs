@@ -20,7 +20,7 @@ namespace BRIDENOR.Common
     /// </summary>  
     public class ExcelHelper
     {
-        XSSFWorkbook hssfworkbook;
+        XSSFWorkbook workbook;
         /// <summary>  
         /// 读取excel 默认第一行为标头  
         /// </summary>  
@@ -28,7 +28,7 @@ namespace BRIDENOR.Common
         /// <returns></returns> 
         public DataTable ExcelToDataTable(string fileName, bool isFirstRowColumn)
         {
-            IWorkbook hssfworkbook = null;
+            IWorkbook workbook = null;
             ISheet sheet = null;
             DataTable data = new DataTable();
             int startRow = 0;
@@ -38,15 +38,15 @@ namespace BRIDENOR.Common
                 if (fileName.IndexOf(".xlsx") > 0)
                 {
                     //2007版本  
-                    hssfworkbook = new XSSFWorkbook(file);
+                    workbook = new XSSFWorkbook(file);
                 }
                 else if (fileName.IndexOf(".xls") > 0)
                 {
                     //2003版本  
-                    hssfworkbook = new HSSFWorkbook(file);
+                    workbook = new HSSFWorkbook(file);
                 }
 
-                sheet = hssfworkbook.GetSheetAt(0);
+                sheet = workbook.GetSheetAt(0);
                 if (sheet != null)
                 {
                     IRow firstRow = sheet.GetRow(0);
@@ -139,7 +139,7 @@ namespace BRIDENOR.Common
         /// <returns></returns> 
         public DataTable ExcelToDataTableShipto(string fileName, bool isFirstRowColumn)
         {
-            IWorkbook hssfworkbook = null;
+            IWorkbook workbook = null;
             ISheet sheet = null;
             DataTable data = new DataTable();
             int startRow = 0;
@@ -149,15 +149,15 @@ namespace BRIDENOR.Common
                 if (fileName.IndexOf(".xlsx") > 0)
                 {
                     //2007版本  
-                    hssfworkbook = new XSSFWorkbook(file);
+                    workbook = new XSSFWorkbook(file);
                 }
                 else if (fileName.IndexOf(".xls") > 0)
                 {
                     //2003版本  
-                    hssfworkbook = new HSSFWorkbook(file);
+                    workbook = new HSSFWorkbook(file);
                 }
 
-                sheet = hssfworkbook.GetSheetAt(0);
+                sheet = workbook.GetSheetAt(0);
                 if (sheet != null)
                 {
                     IRow firstRow = sheet.GetRow(0);
@@ -269,7 +269,7 @@ namespace BRIDENOR.Common
 
         public string ExcelToJson(string path, int column, string str)
         {
-            string Json = string.Empty;
+            string json = string.Empty;
             DataTable dt = ExcelToDataTable(path, true);
             dt = RenameTable(dt, str);
             if (dt.Rows.Count > 0)
@@ -278,16 +278,16 @@ namespace BRIDENOR.Common
                 List<DataRow> list = new List<DataRow>();
                 for (int i = 0; i < dt.Rows.Count; i++)
                 {
-                    bool flag = true;
+                    bool isBlank = true;
                     for (int j = 0; j < dt.Columns.Count; j++)
                     {
                         if (!string.IsNullOrEmpty(dt.Rows[i][j].ToString().Trim()))
                         {
-                            flag = false;
+                            isBlank = false;
 
                         }
                     }
-                    if (flag == true)
+                    if (isBlank)
                     {
                         list.Add(dt.Rows[i]);
                     }
@@ -300,10 +300,10 @@ namespace BRIDENOR.Common
                 {
                     return "";
                 }
-                Json = JsonConvert.SerializeObject(dt);
+                json = JsonConvert.SerializeObject(dt);
 
             }
-            return Json;
+            return json;
         }
 
         public DataTable RenameTable(DataTable dt, string str)
@@ -312,7 +312,7 @@ namespace BRIDENOR.Common
                 for (int i = 0; i < dt.Columns.Count; i++)
                 {
                     string[] strArr = str.Split(',');
-                    dt.Columns[i].ColumnName = strArr[i].ToString();
+                    dt.Columns[i].ColumnName = strArr[i];
                 }
             return dt;
 
@@ -444,7 +444,7 @@ namespace BRIDENOR.Common
                     IRow dataRow = destinationSheet.CreateRow(rowIndex);
                     foreach (DataColumn column in ds.Tables[tableIndex].Columns)
                     {
-                        string strStrTemp = row[column].ToString();
+                        string cellText = row[column].ToString();
 
                         switch (column.DataType.ToString())
                         {
@@ -452,18 +452,18 @@ namespace BRIDENOR.Common
 
                                 DateTime dateV = new DateTime();
                                 DateTime.TryParse(row[column].ToString(), out dateV);
-                                if (Convert.ToDateTime(dateV) > DateTime.Now.AddYears(-500))
+                                if (dateV > DateTime.Now.AddYears(-500))
                                 {
 
                                     dataRow.CreateCell(column.Ordinal).SetCellValue(dateV.ToShortDateString());
                                 }
                                 break;
                             case "System.String"://字符串类型
-                                dataRow.CreateCell(column.Ordinal).SetCellValue(strStrTemp);
+                                dataRow.CreateCell(column.Ordinal).SetCellValue(cellText);
                                 break;
                             case "System.Boolean"://布尔型
                                 bool boolV = false;
-                                bool.TryParse(strStrTemp, out boolV);
+                                bool.TryParse(cellText, out boolV);
                                 dataRow.CreateCell(column.Ordinal).SetCellValue(boolV);
                                 break;
                             case "System.Int16"://整型
@@ -471,20 +471,20 @@ namespace BRIDENOR.Common
                             case "System.Int64":
                             case "System.Byte":
                                 long intV = 0;
-                                long.TryParse(strStrTemp, out intV);
+                                long.TryParse(cellText, out intV);
                                 dataRow.CreateCell(column.Ordinal).SetCellValue(intV);
                                 break;
                             case "System.Decimal"://浮点型
                             case "System.Double":
                                 double doubV = 0;
-                                double.TryParse(strStrTemp, out doubV);
+                                double.TryParse(cellText, out doubV);
                                 dataRow.CreateCell(column.Ordinal).SetCellValue(doubV);
                                 break;
                             case "System.DBNull"://空值处理
                                 dataRow.CreateCell(column.Ordinal).SetCellValue("");
                                 break;
                             default:
-                                dataRow.CreateCell(column.Ordinal).SetCellValue(strStrTemp);
+                                dataRow.CreateCell(column.Ordinal).SetCellValue(cellText);
                                 break;
                         }
                     }
@@ -520,7 +520,7 @@ namespace BRIDENOR.Common
                 IRow dataRow = sheet.CreateRow(rowIndex);
                 foreach (DataColumn column in dts.Columns)
                 {
-                    string strStrTemp = row[column].ToString();
+                    string cellText = row[column].ToString();
 
                     switch (column.DataType.ToString())
                     {
@@ -528,18 +528,18 @@ namespace BRIDENOR.Common
 
                             DateTime dateV = new DateTime();
                             DateTime.TryParse(row[column].ToString(), out dateV);
-                            if (Convert.ToDateTime(dateV) > DateTime.Now.AddYears(-500))
+                            if (dateV > DateTime.Now.AddYears(-500))
                             {
 
                                 dataRow.CreateCell(column.Ordinal).SetCellValue(dateV.ToShortDateString());
                             }
                             break;
                         case "System.String"://字符串类型
-                            dataRow.CreateCell(column.Ordinal).SetCellValue(strStrTemp);
+                            dataRow.CreateCell(column.Ordinal).SetCellValue(cellText);
                             break;
                         case "System.Boolean"://布尔型
                             bool boolV = false;
-                            bool.TryParse(strStrTemp, out boolV);
+                            bool.TryParse(cellText, out boolV);
                             dataRow.CreateCell(column.Ordinal).SetCellValue(boolV);
                             break;
                         case "System.Int16"://整型
@@ -547,20 +547,20 @@ namespace BRIDENOR.Common
                         case "System.Int64":
                         case "System.Byte":
                             long intV = 0;
-                            long.TryParse(strStrTemp, out intV);
+                            long.TryParse(cellText, out intV);
                             dataRow.CreateCell(column.Ordinal).SetCellValue(intV);
                             break;
                         case "System.Decimal"://浮点型
                         case "System.Double":
                             double doubV = 0;
-                            double.TryParse(strStrTemp, out doubV);
+                            double.TryParse(cellText, out doubV);
                             dataRow.CreateCell(column.Ordinal).SetCellValue(doubV);
                             break;
                         case "System.DBNull"://空值处理
                             dataRow.CreateCell(column.Ordinal).SetCellValue("");
                             break;
                         default:
-                            dataRow.CreateCell(column.Ordinal).SetCellValue(strStrTemp);
+                            dataRow.CreateCell(column.Ordinal).SetCellValue(cellText);
                             break;
                     }
                 }
@@ -639,7 +639,7 @@ namespace BRIDENOR.Common
             //实例化一个指向XLS模版的Workbook
             InitializeWorkbook(filePath, destination);
             //获取Sheet
-            ISheet sheet = hssfworkbook.GetSheet(strType);
+            ISheet sheet = workbook.GetSheet(strType);
             //保存套裁后，在PAB输入Cost Review No 从第2行(索引从0计数)，第3个单元格开始
             sheet.GetRow(1).GetCell(2).SetCellValue(OfferNO);
 
@@ -652,24 +652,24 @@ namespace BRIDENOR.Common
             {
                 int colIndex = 0;
                 IRow dataRow = sheet.CreateRow(tempRowNum);
-                IRow dataRow2 = null;
-                bool flag = false;
+                IRow footerRow = null;
+                bool isLastRow = false;
                 if (dts.Rows.Count == (tempRowNum - 3))
                 {
-                    flag = true;
-                    dataRow2 = sheet.CreateRow(tempRowNum + 1);
+                    isLastRow = true;
+                    footerRow = sheet.CreateRow(tempRowNum + 1);
                 }
 
 
                 foreach (DataColumn column in dts.Columns)
                 {
-                    ICell fotCell = null;
+                    ICell footerCell = null;
                     ICell NewCell = dataRow.CreateCell(colIndex);
-                    if (flag)
+                    if (isLastRow)
                     {
-                        fotCell = dataRow2.CreateCell(colIndex);
+                        footerCell = footerRow.CreateCell(colIndex);
                     }
-                    string strStrTemp = row[column].ToString();
+                    string cellText = row[column].ToString();
 
                     switch (column.DataType.ToString())
                     {
@@ -681,12 +681,12 @@ namespace BRIDENOR.Common
 
                             break;
                         case "System.String"://字符串类型
-                            NewCell.SetCellValue(strStrTemp);
+                            NewCell.SetCellValue(cellText);
                             break;
                         case "System.Boolean"://布尔型
 
                             bool boolV = false;
-                            bool.TryParse(strStrTemp, out boolV);
+                            bool.TryParse(cellText, out boolV);
                             NewCell.SetCellValue(boolV);
                             break;
                         case "System.Int16"://整型
@@ -694,36 +694,34 @@ namespace BRIDENOR.Common
                         case "System.Int64":
                         case "System.Byte":
                             long intV = 0;
-                            long.TryParse(strStrTemp, out intV);
+                            long.TryParse(cellText, out intV);
                             NewCell.SetCellValue(intV);
                             break;
                         case "System.Decimal"://浮点型
                         case "System.Double":
                             double doubV = 0;
-                            double.TryParse(strStrTemp, out doubV);
+                            double.TryParse(cellText, out doubV);
                             NewCell.SetCellValue(doubV);
                             break;
                         case "System.DBNull"://空值处理
                             NewCell.SetCellValue("");
                             break;
                         default:
-                            NewCell.SetCellValue(strStrTemp);
+                            NewCell.SetCellValue(cellText);
                             break;
                     }
-                    var cfort = fontRow.GetCell(colIndex);
-                    NewCell.CellStyle = cfort.CellStyle;
-                    if (flag)
+                    NewCell.CellStyle = fontRow.GetCell(colIndex).CellStyle;
+                    if (isLastRow)
                     {
                         if (colIndex == 0)
                         {
-                            fotCell.SetCellValue("汇总");
+                            footerCell.SetCellValue("汇总");
                         }
                         else if (fontFormatRow.Cells[colIndex].StringCellValue != "")
                         {
-                            fotCell.CellFormula = "SUM(" + fontFormatRow.Cells[colIndex].StringCellValue + "5:" + fontFormatRow.Cells[colIndex].StringCellValue + (tempRowNum+1) + ")";
+                            footerCell.CellFormula = "SUM(" + fontFormatRow.Cells[colIndex].StringCellValue + "5:" + fontFormatRow.Cells[colIndex].StringCellValue + (tempRowNum+1) + ")";
                         }
-                        var cffort = fontFormatRow.GetCell(colIndex);
-                        fotCell.CellStyle = cffort.CellStyle;
+                        footerCell.CellStyle = fontFormatRow.GetCell(colIndex).CellStyle;
                     }
                     colIndex++;
                 }
@@ -781,7 +779,7 @@ namespace BRIDENOR.Common
             //实例化一个指向XLS模版的Workbook
             InitializeWorkbook(filePath, destination);
             //获取Sheet
-            ISheet sheet = hssfworkbook.GetSheet(strType);
+            ISheet sheet = workbook.GetSheet(strType);
             //保存套裁后，在PAB输入Cost Review No 从第2行(索引从0计数)，第3个单元格开始
             sheet.GetRow(1).GetCell(2).SetCellValue(Req_NO);
 
@@ -794,24 +792,24 @@ namespace BRIDENOR.Common
             {
                 int colIndex = 0;
                 IRow dataRow = sheet.CreateRow(tempRowNum);
-                IRow dataRow2 = null;
-                bool flag = false;
+                IRow footerRow = null;
+                bool isLastRow = false;
                 if (dts.Rows.Count == (tempRowNum - 3))
                 {
-                    flag = true;
-                    dataRow2 = sheet.CreateRow(tempRowNum + 1);
+                    isLastRow = true;
+                    footerRow = sheet.CreateRow(tempRowNum + 1);
                 }
 
 
                 foreach (DataColumn column in dts.Columns)
                 {
-                    ICell fotCell = null;
+                    ICell footerCell = null;
                     ICell NewCell = dataRow.CreateCell(colIndex);
-                    if (flag)
+                    if (isLastRow)
                     {
-                        fotCell = dataRow2.CreateCell(colIndex);
+                        footerCell = footerRow.CreateCell(colIndex);
                     }
-                    string strStrTemp = row[column].ToString();
+                    string cellText = row[column].ToString();
 
                     switch (column.DataType.ToString())
                     {
@@ -823,12 +821,12 @@ namespace BRIDENOR.Common
 
                             break;
                         case "System.String"://字符串类型
-                            NewCell.SetCellValue(strStrTemp);
+                            NewCell.SetCellValue(cellText);
                             break;
                         case "System.Boolean"://布尔型
 
                             bool boolV = false;
-                            bool.TryParse(strStrTemp, out boolV);
+                            bool.TryParse(cellText, out boolV);
                             NewCell.SetCellValue(boolV);
                             break;
                         case "System.Int16"://整型
@@ -836,36 +834,34 @@ namespace BRIDENOR.Common
                         case "System.Int64":
                         case "System.Byte":
                             long intV = 0;
-                            long.TryParse(strStrTemp, out intV);
+                            long.TryParse(cellText, out intV);
                             NewCell.SetCellValue(intV);
                             break;
                         case "System.Decimal"://浮点型
                         case "System.Double":
                             double doubV = 0;
-                            double.TryParse(strStrTemp, out doubV);
+                            double.TryParse(cellText, out doubV);
                             NewCell.SetCellValue(doubV);
                             break;
                         case "System.DBNull"://空值处理
                             NewCell.SetCellValue("");
                             break;
                         default:
-                            NewCell.SetCellValue(strStrTemp);
+                            NewCell.SetCellValue(cellText);
                             break;
                     }
-                    var cfort = fontRow.GetCell(colIndex);
-                    NewCell.CellStyle = cfort.CellStyle;
-                    if (flag)
+                    NewCell.CellStyle = fontRow.GetCell(colIndex).CellStyle;
+                    if (isLastRow)
                     {
                         if (colIndex == 0)
                         {
-                            fotCell.SetCellValue("汇总");
+                            footerCell.SetCellValue("汇总");
                         }
                         else if (fontFormatRow.Cells[colIndex].StringCellValue != "")
                         {
-                            fotCell.CellFormula = "SUM(" + fontFormatRow.Cells[colIndex].StringCellValue + "5:" + fontFormatRow.Cells[colIndex].StringCellValue + (tempRowNum + 1) + ")";
+                            footerCell.CellFormula = "SUM(" + fontFormatRow.Cells[colIndex].StringCellValue + "5:" + fontFormatRow.Cells[colIndex].StringCellValue + (tempRowNum + 1) + ")";
                         }
-                        var cffort = fontFormatRow.GetCell(colIndex);
-                        fotCell.CellStyle = cffort.CellStyle;
+                        footerCell.CellStyle = fontFormatRow.GetCell(colIndex).CellStyle;
                     }
                     colIndex++;
                 }
@@ -897,7 +893,7 @@ namespace BRIDENOR.Common
             //实例化一个指向XLS模版的Workbook
             InitializeWorkbook(templateFile, destination);
             //获取Sheet
-            ISheet sheet = hssfworkbook.GetSheet(strType);
+            ISheet sheet = workbook.GetSheet(strType);
 
 
             var fontRow = sheet.GetRow(1);
@@ -911,7 +907,7 @@ namespace BRIDENOR.Common
                 foreach (DataColumn column in dts.Columns)
                 {
                     ICell NewCell = dataRow.CreateCell(colIndex);
-                    string strStrTemp = row[column].ToString();
+                    string cellText = row[column].ToString();
 
                     switch (column.DataType.ToString())
                     {
@@ -923,12 +919,12 @@ namespace BRIDENOR.Common
 
                             break;
                         case "System.String"://字符串类型
-                            NewCell.SetCellValue(strStrTemp);
+                            NewCell.SetCellValue(cellText);
                             break;
                         case "System.Boolean"://布尔型
 
                             bool boolV = false;
-                            bool.TryParse(strStrTemp, out boolV);
+                            bool.TryParse(cellText, out boolV);
                             NewCell.SetCellValue(boolV);
                             break;
                         case "System.Int16"://整型
@@ -936,26 +932,24 @@ namespace BRIDENOR.Common
                         case "System.Int64":
                         case "System.Byte":
                             long intV = 0;
-                            long.TryParse(strStrTemp, out intV);
+                            long.TryParse(cellText, out intV);
                             NewCell.SetCellValue(intV);
                             break;
                         case "System.Decimal"://浮点型
                         case "System.Double":
                             double doubV = 0;
-                            double.TryParse(strStrTemp, out doubV);
+                            double.TryParse(cellText, out doubV);
                             NewCell.SetCellValue(doubV);
                             break;
                         case "System.DBNull"://空值处理
                             NewCell.SetCellValue("");
                             break;
                         default:
-                            NewCell.SetCellValue(strStrTemp);
+                            NewCell.SetCellValue(cellText);
                             break;
                     }
 
-                    var cfort = fontRow.GetCell(colIndex);
-                    NewCell.CellStyle = cfort.CellStyle
-                        ;
+                    NewCell.CellStyle = fontRow.GetCell(colIndex).CellStyle;
                     colIndex++;
                 }
                 rowIndex++;
@@ -1020,31 +1014,30 @@ namespace BRIDENOR.Common
                 //实例化一个指向XLS模版的Workbook
                 InitializeWorkbook(templateFile, destination);
                 //获取Sheet
-                ISheet sheet = hssfworkbook.GetSheet("Event Registration");
+                ISheet sheet = workbook.GetSheet("Event Registration");
                 
-                ICellStyle centerStyle = hssfworkbook.CreateCellStyle();
+                ICellStyle centerStyle = workbook.CreateCellStyle();
                 centerStyle.Alignment = HorizontalAlignment.Center;
                 int eachRowSpacing = 2;
                 for (int i = 0; i < dtHead.Columns.Count; i++)
                 {
                     IRow cellRow1 = sheet.GetRow((eachRowSpacing * i) + 5);
-                    int cell_1 = 3;
-                    cellRow1.GetCell(cell_1).SetCellValue(dtHead.Rows[0][i].ToString().Trim());
+                    cellRow1.GetCell(3).SetCellValue(dtHead.Rows[0][i].ToString().Trim());
                 }
                 var fontRow = sheet.GetRow(23);
                 for (int i = 0; i < dtBody.Rows.Count; i++)
                 {
-                    IRow dataRow = sheet.CreateRow((i + 23));
+                    IRow dataRow = sheet.CreateRow(i + 23);
                     for (int j = 0; j < dtBody.Columns.Count; j++)
                     {
-                        var cfontRow = fontRow.GetCell(j);
+                        var templateCell = fontRow.GetCell(j);
                         ICell NewCell = dataRow.CreateCell(j);
-                        NewCell.CellStyle = cfontRow.CellStyle;
+                        NewCell.CellStyle = templateCell.CellStyle;
                         try
                         {
-                            if (cfontRow.CellFormula != "")
+                            if (templateCell.CellFormula != "")
                             {
-                                NewCell.SetCellFormula(cfontRow.CellFormula.Replace("24", (24 + i).ToString()));
+                                NewCell.SetCellFormula(templateCell.CellFormula.Replace("24", (24 + i).ToString()));
                             }
                         }
                         catch (Exception)
@@ -1052,7 +1045,7 @@ namespace BRIDENOR.Common
                             
                             
                         }
-                        NewCell.SetCellType(cfontRow.CellType);
+                        NewCell.SetCellType(templateCell.CellType);
                         NewCell.SetCellValue(dtBody.Rows[i][j].ToString().Trim());
                         
                     }
@@ -1066,7 +1059,7 @@ namespace BRIDENOR.Common
             }
             catch (Exception ex)
             {
-                return ex.Message.ToString();
+                return ex.Message;
             }
         }
 
@@ -1088,16 +1081,15 @@ namespace BRIDENOR.Common
                 //实例化一个指向XLS模版的Workbook
                 InitializeWorkbook(templateFile, destination);
                 //获取Sheet
-                ISheet sheet = hssfworkbook.GetSheet("sheet1");
+                ISheet sheet = workbook.GetSheet("sheet1");
 
-                ICellStyle centerStyle = hssfworkbook.CreateCellStyle();
+                ICellStyle centerStyle = workbook.CreateCellStyle();
                 centerStyle.Alignment = HorizontalAlignment.Center;
                 
                 for (int i = 0; i < 13; i++)
                 {
                     IRow cellRow1 = sheet.GetRow(i);
-                    int cell_1 = 1;
-                    cellRow1.GetCell(cell_1).SetCellValue(dtHead.Rows[0][i].ToString().Trim());
+                    cellRow1.GetCell(1).SetCellValue(dtHead.Rows[0][i].ToString().Trim());
                 }
                 var fontRow = sheet.GetRow(15);
                 int dataRowLast = 0;
@@ -1107,14 +1099,14 @@ namespace BRIDENOR.Common
                     IRow dataRow = sheet.CreateRow(dataRowLast);
                     for (int j = 0; j < dtBody.Columns.Count-1; j++)
                     {
-                        var cfontRow = fontRow.GetCell(j);
+                        var templateCell = fontRow.GetCell(j);
                         ICell NewCell = dataRow.CreateCell(j);
-                        NewCell.CellStyle = cfontRow.CellStyle;
+                        NewCell.CellStyle = templateCell.CellStyle;
                         try
                         {
-                            if (cfontRow.CellFormula != "")
+                            if (templateCell.CellFormula != "")
                             {
-                                NewCell.SetCellFormula(cfontRow.CellFormula.ToString());
+                                NewCell.SetCellFormula(templateCell.CellFormula);
                             }
                         }
                         catch (Exception)
@@ -1122,7 +1114,7 @@ namespace BRIDENOR.Common
 
 
                         }
-                        NewCell.SetCellType(cfontRow.CellType);
+                        NewCell.SetCellType(templateCell.CellType);
                         if (j == 0)
                         {
                             NewCell.SetCellValue(i + 1);
@@ -1134,20 +1126,20 @@ namespace BRIDENOR.Common
                         }
                     }
                 }
-                ICellStyle cs = hssfworkbook.CreateCellStyle();
-                cs.BorderBottom = BorderStyle.Thin;
-                cs.BorderLeft = BorderStyle.Thin;
-                cs.BorderRight = BorderStyle.Thin;
-                cs.BorderTop = BorderStyle.Thin;
-                cs.BottomBorderColor = NPOI.HSSF.Util.HSSFColor.Black.Index;
-                cs.LeftBorderColor = NPOI.HSSF.Util.HSSFColor.Black.Index;
-                cs.RightBorderColor = NPOI.HSSF.Util.HSSFColor.Black.Index;
-                cs.TopBorderColor = NPOI.HSSF.Util.HSSFColor.Black.Index;
-                cs.Alignment = HorizontalAlignment.Center;
+                ICellStyle footerStyle = workbook.CreateCellStyle();
+                footerStyle.BorderBottom = BorderStyle.Thin;
+                footerStyle.BorderLeft = BorderStyle.Thin;
+                footerStyle.BorderRight = BorderStyle.Thin;
+                footerStyle.BorderTop = BorderStyle.Thin;
+                footerStyle.BottomBorderColor = NPOI.HSSF.Util.HSSFColor.Black.Index;
+                footerStyle.LeftBorderColor = NPOI.HSSF.Util.HSSFColor.Black.Index;
+                footerStyle.RightBorderColor = NPOI.HSSF.Util.HSSFColor.Black.Index;
+                footerStyle.TopBorderColor = NPOI.HSSF.Util.HSSFColor.Black.Index;
+                footerStyle.Alignment = HorizontalAlignment.Center;
 
-                IFont f2 = hssfworkbook.CreateFont();
-                f2.Boldweight = (short)FontBoldWeight.Bold;
-                cs.SetFont(f2);
+                IFont boldFont = workbook.CreateFont();
+                boldFont.Boldweight = (short)FontBoldWeight.Bold;
+                footerStyle.SetFont(boldFont);
 
                 sheet.AddMergedRegion(new CellRangeAddress(dataRowLast + 1, dataRowLast + 1, 0, 1));
                 sheet.AddMergedRegion(new CellRangeAddress(dataRowLast + 1, dataRowLast + 1, 2, 3));
@@ -1156,19 +1148,19 @@ namespace BRIDENOR.Common
                 var fontEndRow = sheet.CreateRow(dataRowLast+1);
                 for (int i = 0; i < 11; i++)
                 {
-                    var cfontRow = fontEndRow.CreateCell(i);
+                    var footerCell = fontEndRow.CreateCell(i);
                     switch (i)
                     {
                         case 0:
-                            cfontRow.SetCellValue("Total Amount without VAT (订单不含税总价):");
+                            footerCell.SetCellValue("Total Amount without VAT (订单不含税总价):");
                             break;
                         case 4:
-                            cfontRow.SetCellValue("Total with VAT  (订单含税总价):");
+                            footerCell.SetCellValue("Total with VAT  (订单含税总价):");
                             break;
                     }
-                    cfontRow.CellStyle = cs;
+                    footerCell.CellStyle = footerStyle;
                 }
-                fontEndRow.Height = (short)(20*40);
+                fontEndRow.Height = 20*40;
                 sheet.ForceFormulaRecalculation = true;
                 WriteToExcelWithNPOI(destination);
                 return "ok";
@@ -1177,7 +1169,7 @@ namespace BRIDENOR.Common
             }
             catch (Exception ex)
             {
-                return ex.Message.ToString();
+                return ex.Message;
             }
         }
 
@@ -1202,7 +1194,6 @@ namespace BRIDENOR.Common
             resp.AddHeader("Content-Length", file.Length.ToString());
 
             //写文件
-            System.IO.BinaryReader r = new System.IO.BinaryReader(file.OpenRead());
             byte[] fileBuffer = new byte[file.Length];
             using (System.IO.FileStream fs = file.OpenRead())
             {
@@ -1210,7 +1201,6 @@ namespace BRIDENOR.Common
                 fs.Flush();
                 fs.Close();
             }
-            r.Close();
             resp.BinaryWrite(fileBuffer);
 
             HttpContext.Current.Response.End();
@@ -1230,26 +1220,18 @@ namespace BRIDENOR.Common
             //将模板excel中的数据写入到新的excel中.  
             File.Copy(sTempFileName, sNewFileName, true);
             file = new FileStream(sNewFileName, FileMode.Open, FileAccess.Read);
-            hssfworkbook = new XSSFWorkbook(file);
-            if (hssfworkbook == null)
+            workbook = new XSSFWorkbook(file);
+            if (workbook == null)
             {
                 return;
             }
-            //创建默认的文档信息实体.  
-            NPOI.HPSF.DocumentSummaryInformation dsi = NPOI.HPSF.PropertySetFactory.CreateDocumentSummaryInformation();
-            dsi.Company = "test";
-            //创建默认的摘要信息实体.  
-            NPOI.HPSF.SummaryInformation si = NPOI.HPSF.PropertySetFactory.CreateSummaryInformation();
-            //填充摘要信息内容.  
-            si.Subject = "test";
-
         }
 
         private void WriteToExcelWithNPOI(string sNewFileName)
         {
             FileStream file = new FileStream(sNewFileName, FileMode.Create);
             //将excel工作表对象的数据写入新创建的excel文档.
-            hssfworkbook.Write(file);
+            workbook.Write(file);
             //关闭文件流
             file.Close();
         }
