@@ -35,8 +35,8 @@ namespace BRIDENOR.Common.Orc
                 //读取PDF文件信息，并存入集合返回。
                 List<string> result = new List<string>();
                 document = PDDocument.load(source);
-                PDFTextStripper StripperChar = new PDFTextStripper();
-                StripperChar.setSortByPosition(true);
+                PDFTextStripper stripper = new PDFTextStripper();
+                stripper.setSortByPosition(true);
                 int numberOfPages = document.getNumberOfPages();
                 //全部文本
                 StringBuilder text = new StringBuilder();
@@ -49,24 +49,24 @@ namespace BRIDENOR.Common.Orc
                 // inclusive.
                 for (int i = 1; i <= numberOfPages; i++)
                 {
-                    StripperChar.setStartPage(i);
-                    StripperChar.setEndPage(i);
-                    string temstr;
+                    stripper.setStartPage(i);
+                    stripper.setEndPage(i);
+                    string pageText;
                     // If position-sorted extraction throws, the page is read again unsorted and
                     // the whole document is parsed with the isGerman layout, even if only one page
                     // failed.
                     try
                     {
-                        StripperChar.setSortByPosition(true);
-                        temstr = StripperChar.getText(document);
+                        stripper.setSortByPosition(true);
+                        pageText = stripper.getText(document);
                     }
                     catch
                     {
-                        StripperChar.setSortByPosition(false);
-                        temstr = StripperChar.getText(document);
+                        stripper.setSortByPosition(false);
+                        pageText = stripper.getText(document);
                         isGerman = true;
                     }
-                    text.Append(temstr + "\n");
+                    text.Append(pageText + "\n");
                 }
 
                 // Every marker must be present. IndexOf returns -1 otherwise, and Substring throws
@@ -80,12 +80,12 @@ namespace BRIDENOR.Common.Orc
                     //获取了解伙伴的数据
                     string recipient = "Involved partner:\n" + text.ToString().Substring(text.ToString().IndexOf("Order Recipient (Seller)"), text.ToString().IndexOf("sender / supplier") - text.ToString().IndexOf("Order Recipient"));
                     //获取检查结果数据
-                    string result1 = "Checking result \n" + text.ToString().Substring(text.ToString().IndexOf("Order AWV"));
+                    string checkingResult = "Checking result \n" + text.ToString().Substring(text.ToString().IndexOf("Order AWV"));
                     // The rebuilt text uses the headings the line loop matches, so both layouts
                     // share one parser. The 11-character cut keeps, for example, "ID:12345678"; a
                     // longer ID is cut short.
                     text = new StringBuilder();
-                    text.Append(orderID + "\n" + content + "\n" + recipient + "\n" + result1);
+                    text.Append(orderID + "\n" + content + "\n" + recipient + "\n" + checkingResult);
                 }
                 else
                 {
@@ -98,24 +98,23 @@ namespace BRIDENOR.Common.Orc
                         ).Replace("\r\n", " ").Trim();
                 }
                 //将数据转为流，流转为文本。
-                MemoryStream sw = new System.IO.MemoryStream();
-                StreamWriter writer = new StreamWriter(sw);
+                MemoryStream stream = new System.IO.MemoryStream();
+                StreamWriter writer = new StreamWriter(stream);
                 writer.Write(text.ToString());
                 writer.Flush();
                 // Without rewinding, the reader would start at the end and read nothing.
-                sw.Position = 0;
-                StreamReader br = new System.IO.StreamReader(sw);
-                // contentstatut counts the lines still to capture after a heading. contenttemp
-                // counts the lines to skip first. resulttype picks the block: 1 process, 2
-                // partners, 3 result.
-                int contentstatut = 0;
-                int contenttemp = 0;
+                stream.Position = 0;
+                StreamReader reader = new System.IO.StreamReader(stream);
+                // After a heading, linesToSkip lines are skipped and then linesToTake lines taken.
+                // resulttype picks the block: 1 process, 2 partners, 3 result.
+                int linesToTake = 0;
+                int linesToSkip = 0;
                 int resulttype = 0;
                 // lineno also counts blank lines, so the project-name test below depends on the
                 // exact line layout.
                 int lineno = 0;
                 string line = string.Empty;
-                while ((line = br.ReadLine()) != null)
+                while ((line = reader.ReadLine()) != null)
                 {
                     line = line.Trim();
                     lineno++;
@@ -125,7 +124,7 @@ namespace BRIDENOR.Common.Orc
                     {
                         // In the isGerman layout the first line is the ID, so a second "ID:" line
                         // ends parsing.
-                        if (line.Contains("ID:") & isGerman)
+                        if (line.Contains("ID:") && isGerman)
                         {
                             break;
                         }
@@ -157,7 +156,7 @@ namespace BRIDENOR.Common.Orc
                         // An ID line becomes its own entry and skips all other handling.
                         if (orderIDmatch.Success)
                         {
-                            GroupCollection orderIDgroups = Regex.Match(line, "ID:\\d+").Groups;
+                            GroupCollection orderIDgroups = orderIDmatch.Groups;
                             if (orderIDgroups.Count > 0)
                             {
                                 result.Add(orderIDgroups[0].ToString());
@@ -171,78 +170,78 @@ namespace BRIDENOR.Common.Orc
                         // 1 after skipping one.
                         if (matchstart.Success)
                         {
-                            contentstatut = 1;
+                            linesToTake = 1;
                             resulttype = 1;
                         }
                         else if (matchstartrecipient.Success)
                         {
-                            contentstatut = 9;
+                            linesToTake = 9;
                             resulttype = 2;
                         }
                         else if (matchstatut.Success)
                         {
-                            contenttemp = 1;
-                            contentstatut = 1;
+                            linesToSkip = 1;
+                            linesToTake = 1;
                             resulttype = 3;
                         }
-                        else if (contenttemp > 0)//忽略部分内容
+                        else if (linesToSkip > 0)//忽略部分内容
                         {
-                            contenttemp--;
+                            linesToSkip--;
                         }
-                        else if (contentstatut-- > 0)
+                        else if (linesToTake-- > 0)
                         {
                             if (resulttype == 1)
                             {
 
-                                GroupCollection matches1 = Regex.Match(line, @"(Order .* )(Name of project.*)").Groups;
+                                GroupCollection groups = Regex.Match(line, @"(Order .* )(Name of project.*)").Groups;
                                 // Groups.Count is never 0, so a process line is never added raw. A
                                 // failed match gives two empty strings, which the final filter
                                 // removes. Example: "Order X Name of project Y" gives "Order X "
                                 // and "Name of project Y".
-                                if (matches1.Count > 0)
+                                if (groups.Count > 0)
                                 {
-                                    result.Add(matches1[1].ToString());
-                                    result.Add(matches1[2].ToString());
+                                    result.Add(groups[1].ToString());
+                                    result.Add(groups[2].ToString());
                                     continue;
                                 }
                             }
                             if (resulttype == 2)
                             {
                                 //忽略可忽略的内容
-                                if (contentstatut == 8)
+                                if (linesToTake == 8)
                                 {
                                     continue;
                                 }
                                 // The match is greedy: group 1 is the text after the last ": ".
                                 // The whole line follows it below.
-                                GroupCollection matches1 = Regex.Match(line, @".*: (.*)").Groups;
-                                if (matches1.Count > 0)
+                                GroupCollection groups = Regex.Match(line, @".*: (.*)").Groups;
+                                if (groups.Count > 0)
                                 {
-                                    result.Add(matches1[1].ToString());
+                                    result.Add(groups[1].ToString());
                                 }
                             }
                             if (resulttype == 3)
                             {
-                                string[] splicestr = line.Split(' ');
+                                string[] words = line.Split(' ');
                                 if (!string.IsNullOrEmpty(comment))
                                 {
-                                    splicestr = (comment.Trim()).Split(' ');
+                                    words = (comment.Trim()).Split(' ');
                                 }
-                                int test;
+                                int number;
                                 // Example: "Order AWV SPR-7 Released 3" ends in a number with
                                 // "SPR-7" third from last, which gives "Order, Released".
                                 // Otherwise the first and last tokens are used. A numeric last
                                 // token with fewer than three tokens throws.
-                                if (int.TryParse(splicestr[splicestr.Length - 1].ToString(), out test)
-                                    && splicestr[splicestr.Length - 3].ToString().StartsWith("SPR"))
+                                if (int.TryParse(words[words.Length - 1], out number)
+                                    && words[words.Length - 3].StartsWith("SPR"))
                                 {
-                                    result.Add(splicestr[0] + ", " + splicestr[splicestr.Length - 2]);
+                                    result.Add(words[0] + ", " + words[words.Length - 2]);
                                     // Only one result line is taken.
                                     break;
                                 }
                                 else
                                 {
-                                    result.Add(splicestr[0] + ", " + splicestr[splicestr.Length - 1]);
+                                    result.Add(words[0] + ", " + words[words.Length - 1]);
                                     break;
                                 }
                             }
@@ -251,7 +250,7 @@ namespace BRIDENOR.Common.Orc
                     }
                 }
                 // Drops the empty entries left by failed regex groups.
-                return result.Where(item => !string.IsNullOrEmpty(item)).ToList(); ;
+                return result.Where(item => !string.IsNullOrEmpty(item)).ToList();
             }
             finally
             {
