@@ -108,9 +108,9 @@ namespace BRIDENOR.Common
                 client.Send(message);
                 return true;
             }
-            catch (Exception m)
+            catch (Exception ex)
             {
-                LogHelper.WriteLog("邮件发送：" + m.Message);
+                LogHelper.WriteLog("邮件发送：" + ex.Message);
                 return false;
             }
             finally

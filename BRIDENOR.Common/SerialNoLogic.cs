@@ -33,9 +33,9 @@ namespace BRIDENOR.Common
             parameters[3].Value = getPrefix(Prefix3);
             parameters[4].Value = count;
             parameters[5].Direction = ParameterDirection.Output;
-            IBaseDal<SerialNumber> sdl = new SerialNumberDAL();
+            IBaseDal<SerialNumber> dal = new SerialNumberDAL();
             
-            if (sdl.ExecuteSqlCommand(sql, parameters) == 1)
+            if (dal.ExecuteSqlCommand(sql, parameters) == 1)
             {
                 return parameters[5].Value.ToString();
             }

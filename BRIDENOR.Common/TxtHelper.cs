@@ -14,20 +14,20 @@ namespace BRIDENOR.Common
         {
             try
             {
-                using System.IO.StreamWriter objLogWriter = new System.IO.StreamWriter(excelOutputPath + filename, false, Encoding.Default);
+                using System.IO.StreamWriter writer = new System.IO.StreamWriter(excelOutputPath + filename, false, Encoding.Default);
                 
-                foreach (DataRow m in dtHead.Rows)
+                foreach (DataRow row in dtHead.Rows)
                 {
-                    objLogWriter.WriteLine(m["SoldToParty"].ToString() + m["B"] + m["MaterialNumber"] + m["D"] + m["ConditionType"] + m["K"] + m["SalesOrg"] + m["L"] + m["DistributionChannel"] + m["N"] + m["SPORef"] + m["X"] + m["PriceRate"] + m["Y"] + m["ValidFromDate"] + m["AB"] + m["ValidToDate"] + m["AC"]);
+                    writer.WriteLine(row["SoldToParty"].ToString() + row["B"] + row["MaterialNumber"] + row["D"] + row["ConditionType"] + row["K"] + row["SalesOrg"] + row["L"] + row["DistributionChannel"] + row["N"] + row["SPORef"] + row["X"] + row["PriceRate"] + row["Y"] + row["ValidFromDate"] + row["AB"] + row["ValidToDate"] + row["AC"]);
                 }
 
-                objLogWriter.Flush();
-                objLogWriter.Close();
+                writer.Flush();
+                writer.Close();
                 return "ok";
             }
             catch (Exception ex)
             {
-                return ex.Message.ToString();
+                return ex.Message;
             }
         }
 
@@ -65,10 +65,10 @@ namespace BRIDENOR.Common
                             {
                                 if (isupdate)
                                 {
-                                    System.Collections.IEnumerable temp = item.Value as System.Collections.IEnumerable;
-                                    if (temp != null)
+                                    System.Collections.IEnumerable values = item.Value as System.Collections.IEnumerable;
+                                    if (values != null)
                                     {
-                                        foreach (var obj in temp)
+                                        foreach (var obj in values)
                                         {
                                             if (obj != null)
                                             {

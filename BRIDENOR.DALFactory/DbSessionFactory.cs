@@ -179,20 +179,20 @@ namespace BRIDENOR.DALFactory
             // that key replaces the session seen by the rest of the call. The cast is to the
             // concrete DbSession, so a value of any other type stored under that key reads as null
             // and is silently replaced.
-            IDbSession _dbSession = CallContext.GetData("DbSession") as DbSession;
+            IDbSession dbSession = CallContext.GetData("DbSession") as DbSession;
             // Null means no session has been stored yet for this logical call, or the stored value
             // was not a DbSession; either way a fresh one is created.
-            if (_dbSession == null)
+            if (dbSession == null)
             {
-                _dbSession = new DbSession();
+                dbSession = new DbSession();
                 // Storing the new session is what makes later calls in the same flow reuse it.
                 // Without this line every request would get a separate session.
                 // CallContext.SetData data does not travel to threads or asynchronous
                 // continuations the way LogicalSetData does, so work started on another thread
                 // gets its own session.
-                CallContext.SetData("DbSession", _dbSession);
+                CallContext.SetData("DbSession", dbSession);
             }
-            return _dbSession;
+            return dbSession;
         }
     }
 }

@@ -43,9 +43,9 @@ namespace BRIDENOR.Common.OrderBy
             Expression totalbody = Expression.Constant(true);//定义一个恒为真的条件作为表达式主体
             foreach (var filter in filters)
                 totalbody = DynamicLinq.AndAlso(totalbody, DynamicLinq.GenerateBody<T>(param, filter));
-            Expression<Func<T, bool>> lamada = DynamicLinq.GenerateTypeLambda<T>(param, totalbody);//组合表达式
+            Expression<Func<T, bool>> lambda = DynamicLinq.GenerateTypeLambda<T>(param, totalbody);//组合表达式
 
-            return query.Where(lamada);
+            return query.Where(lambda);
         }
         /// <summary>
         /// 实现类型的排序
@@ -54,7 +54,7 @@ namespace BRIDENOR.Common.OrderBy
         {
             //排序的方法
             MethodCallExpression resultExp = null;
-            bool orderAsc = sortType.ToLower() == "asc" ? true : false;
+            bool orderAsc = sortType.ToLower() == "asc";
 
             //定义一个参数化的类型
             ParameterExpression tParam = Expression.Parameter(typeof(T), "t");

@@ -49,8 +49,8 @@ namespace BRIDENOR.Common.OrderBy
         public static IQueryable<T> Where<T>(this IQueryable<T> query, T model)
         {
             List<EFFilter> filters = new List<EFFilter>();
-            PropertyInfo[] propertys = typeof(T).GetProperties();//声明一组类型(实体类型)的属性集合
-            foreach (PropertyInfo p in propertys)//循环集合
+            PropertyInfo[] properties = typeof(T).GetProperties();//声明一组类型(实体类型)的属性集合
+            foreach (PropertyInfo p in properties)//循环集合
             {
                 if (p.GetValue(model, null) != null && p.GetValue(model, null).ToString() != "0" && p.PropertyType.Name != "Boolean"
                     && !(p.PropertyType.IsValueType && p.GetValue(model, null).Equals(Activator.CreateInstance(p.PropertyType))))//获取实体属性值(如有多个实例为这里有一个实例)，值类型的默认值视为未设置
