@@ -16,7 +16,7 @@ using Xunit;
 namespace BRIDENOR.Tests
 {
     /// <summary>
-    /// The Entity Framework jobs, built for SQL Server; with none here they stop at the connection.
+    /// The Entity Framework calls, built for SQL Server; with none here they stop at the connection.
     /// </summary>
     public class DataLayerTests
     {
