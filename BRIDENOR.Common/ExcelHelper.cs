@@ -324,17 +324,17 @@ namespace BRIDENOR.Common
             {
                 string fileName = string.Empty;
                 string filePath = string.Empty;
-                var fileExt = Path.GetFileName(file.FileName);
+                var originalName = Path.GetFileName(file.FileName);
                 // 大小  
                 var filesize = file.ContentLength;
-                string fileFullName = Path.GetExtension(fileExt);
-                string nowFileExt = Path.GetFileNameWithoutExtension(fileExt);
+                string extension = Path.GetExtension(originalName);
+                string baseName = Path.GetFileNameWithoutExtension(originalName);
                 //文件大小  
                 int size = 1024 * 50 * 1000;
-                string tempFileExt = ".xlsx";
+                string allowedExtension = ".xlsx";
                 //生成新的文件名  
-                fileName = nowFileExt + DateTime.Now.ToString("yyyyMMddhhmmss") + fileFullName;
-                if (tempFileExt != fileFullName)
+                fileName = baseName + DateTime.Now.ToString("yyyyMMddhhmmss") + extension;
+                if (allowedExtension != extension)
                 {
                     errorMsg = "文件类型不对，只能导入xlsx格式的文件";
                     return null;
@@ -378,17 +378,17 @@ namespace BRIDENOR.Common
             {
                 string fileName = string.Empty;
                 string filePath = string.Empty;
-                var fileExt = Path.GetFileName(file.FileName);
+                var originalName = Path.GetFileName(file.FileName);
                 // 大小  
                 var filesize = file.ContentLength;
-                string fileFullName = Path.GetExtension(fileExt);
-                string nowFileExt = Path.GetFileNameWithoutExtension(fileExt);
+                string extension = Path.GetExtension(originalName);
+                string baseName = Path.GetFileNameWithoutExtension(originalName);
                 //文件大小  
                 int size = 1024 * 50 * 1000;
-                string tempFileExt = ".xlsx";
+                string allowedExtension = ".xlsx";
                 //生成新的文件名  
-                fileName = nowFileExt + DateTime.Now.ToString("yyyyMMddhhmmss") + fileFullName;
-                if (tempFileExt != fileFullName)
+                fileName = baseName + DateTime.Now.ToString("yyyyMMddhhmmss") + extension;
+                if (allowedExtension != extension)
                 {
                     errorMsg = "文件类型不对，只能导入xlsx格式的文件";
                     return null;
