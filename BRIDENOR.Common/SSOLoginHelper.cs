@@ -101,9 +101,7 @@ namespace BRIDENOR.Common
         /// <returns></returns>
         private TimeSpan GetTimeSpan()
         {
-            DateTime time1 = DateTime.Now;
-            DateTime time2 = DateTime.Parse("1970-1-1 00:00:00");
-            return (time1 - time2);
+            return DateTime.Now - DateTime.Parse("1970-1-1 00:00:00");
         }
 
         /// <summary>
